@@ -15,24 +15,6 @@ namespace SydaLia
     {
         #region Global Variable Declared
 
-        /// <summary>
-        /// enum define
-        /// </summary>
-        private enum ButType
-        {
-            Bu_ReadCurrent_type = 1, Bu_ProgCurrent_type = 2, Bu_AutoCurrent_type = 3,
-            Bu_ReadVoltage_type = 4, Bu_ProgVoltage_type = 5, Bu_AutoVoltage_type = 6,
-            Bu_ReadSNID_type    = 7, Bu_ProgDimPerc_type = 8, Bu_ProgDimCurve_type = 9,
-            Bu_ProgDMXFoldBack_type = 10, Bu_ProgTMLimitTemp_type = 11, Bu_ProgTMFoldBackEnable_type = 12,
-            Bu_ProgMultiChannel_type = 13,
-            Bu_ProgSNID_type = 14,
-            Bu_ReadTempRunTime_type = 15,
-            Bu_ProgOTPData = 16, Bu_ReadOTPData = 17,
-            Bu_no_type = 46,
-            Bu_ReadDUTTypeName = 52, 
-            Bu_ReadFullMenuSectionName = 56,
-            Bu_ReadFullMenuHeader = 65
-        }
         #endregion
         
         #region COM Port Status Check
@@ -126,17 +108,17 @@ namespace SydaLia
                 saveToolStripMenuItem.Enabled = false;
             }
             // auto stop 20140313
-            if (Bu_Auto_Cu.Text == "StopAuto")
+            if (Bu_Auto_Cu.Text == "Stop Auto")
             {
-                Bu_Auto_Cu.Text = "AutoProgram";
+                Bu_Auto_Cu.Text = "Auto Program";
                 mode = 0;
                 lastmode = 0;
                 comok = 100;
                 buttype = ButType.Bu_no_type;
             }
-            if (Bu_Auto_Vo.Text == "StopAuto")
+            if (Bu_Auto_Vo.Text == "Stop Auto")
             {
-                Bu_Auto_Vo.Text = "AutoProgram";
+                Bu_Auto_Vo.Text = "Auto Program";
                 mode = 0;
                 lastmode = 0;
                 comok = 100;

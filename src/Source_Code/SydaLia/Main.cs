@@ -577,5 +577,261 @@ namespace SydaLia
                 MessageBox.Show("ERROR: communication data verify error!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
+        /// <summary>
+        /// Resets the link after a reply that does not match the frame sent
+        /// </summary>
+        private void VerifyError()
+        {
+            cmdptr = 0; mode = 0x04; comok = 100;
+            buttype = ButType.Bu_no_type;
+            stop_busy_status();
+            MessageBox.Show("ERROR: communication data verify error!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// Resets the link after five tries without an answer of the DUT
+        /// </summary>
+        private void NoAnswerError(string what)
+        {
+            cmdptr = 0; mode = 0x04; comok = 100;
+            buttype = ButType.Bu_no_type;
+            stop_busy_status();
+            Program1_Status.Text = "ERROR: DUT no response!";
+            MessageBox.Show("ERROR: " + what + " failed, the DUT driver did not answer! Please check the DUT connection.", "DUT ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        private bool ItemHandle_Check(out int value)
+        {
+            value = (rev[12] << 0x08) + (rev[13] & 0xFF);
+            if ((rev[9] == (cmd[cmdptr] + 0x80) && (rev[10] == 0) && (rev[11] == addr[cmdptr]))) { return true; }
+            VerifyError();
+            return false;
+        }
+
+        /// <summary>
+        /// Hands the step back to the menu read: the menu word at cmdptr is read again
+        /// </summary>
+        private void ItemHandle_Next()
+        {
+            cmd[cmdptr] = 51; addr[cmdptr] = cmdptr * 2;
+            buttype = ButType.Bu_ReadFullMenuHeader;
+            ErrorCount = 0; count = 0; mode = 0;
+        }
+
+        private void ItemHandle_ReadCurrent()
+        {
+            int value;
+            if (ItemHandle_Check(out value)) { Current_Ad.Text = value.ToString(); ItemHandle_Next(); }
+        }
+
+        private void ItemHandle_ReadVoltage()
+        {
+            int value;
+            if (ItemHandle_Check(out value)) { Voltage_Ad.Text = value.ToString(); ItemHandle_Next(); }
+        }
+
+        private void ItemHandle_ReadMinDim()
+        {
+            int value;
+            if (ItemHandle_Check(out value)) { Percent_Ad.Text = value.ToString(); ItemHandle_Next(); }
+        }
+
+        private void ItemHandle_ReadDALIAddress()
+        {
+            int value;
+            if (ItemHandle_Check(out value)) { DALIAdd_Ad.Text = value.ToString(); ItemHandle_Next(); }
+        }
+
+        private void ItemHandle_ReadDMXAddress()
+        {
+            int value;
+            if (ItemHandle_Check(out value)) { DmxAddress_Ad.Text = value.ToString(); ItemHandle_Next(); }
+        }
+
+        private void ItemHandle_ReadDimCurve()
+        {
+            int value;
+            if (ItemHandle_Check(out value))
+            {
+                if (value == 2) { Flag_FullMenu_Read_CustomCurve = true; } // offer to read out the custom curve
+                Dimming_Curve_Ad.SelectedIndex = value;
+                ItemHandle_Next();
+            }
+        }
+
+        private void ItemHandle_ReadDMXTermRes()
+        {
+            int value;
+            if (ItemHandle_Check(out value))
+            {
+                if (value == 0) { Terminal_Yes.Checked = true; }
+                if (value == 1) { Terminal_No.Checked = true; }
+                ItemHandle_Next();
+            }
+        }
+
+        private void ProgCurveDataHandle()
+        {
+            if ((rev[9] == (cmd[cmdptr] + 0x80) && ((rev[10] * 256 + rev[11]) == addr[cmdptr])))
+            {
+                cmdptr++;
+                ErrorCount = 0; count = 0; mode = 0;
+                if (buttype == ButType.Bu_ProgSNID_type) { progressBarSNID.Value = cmdptr * 100 / cmdtotal; }
+                else { progressBarM.Value = cmdptr * 100 / cmdtotal; }
+                Program1_Status.Text = "Write remote DUT EEPROM buffer " + cmdptr.ToString() + " words.";
+                if (cmdptr >= cmdtotal)
+                {
+                    cmdptr = 0;
+                    if (buttype == ButType.Bu_ProgSNID_type)
+                    {
+                        textBoxSNwrt.Enabled = true;
+                        cmd[0] = 6; addr[0] = 7; write[0] = 0; cmdtotal = 1;
+                        buttype = ButType.Bu_ProgCurrentDefaultZero;
+                        return;
+                    }
+                    progressBarM.Visible = false;
+                    if (Full_Program_Flag) { ProgramFullParamters(); return; }
+                    mode = 0x04; comok = 100;
+                    buttype = ButType.Bu_no_type;
+                    Program1_Status.Text = "Program custom dimming curve data success! ";
+                    stop_busy_status();
+                    MessageBox.Show("Program custom dimming curve data success!", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            }
+            else
+            {
+                progressBarM.Visible = false; progressBarSNID.Visible = false;
+                buttonWriteSNID.Enabled = true; textBoxSNwrt.Enabled = true;
+                VerifyError();
+            }
+        }
+
+        /// <summary>
+        /// One register read or write a step; true when the last step is done
+        /// </summary>
+        private bool StepHandle(string done)
+        {
+            if ((rev[9] == (cmd[cmdptr] + 0x80) && (rev[10] == 0) && (rev[11] == addr[cmdptr])))
+            {
+                read[cmdptr] = (rev[12] << 0x08) + (rev[13] & 0xFF);
+                cmdptr++;
+                ErrorCount = 0; count = 0; mode = 0;
+                if (cmdptr >= cmdtotal)
+                {
+                    cmdptr = 0; mode = 0x04; comok = 100;
+                    buttype = ButType.Bu_no_type;
+                    Program1_Status.Text = done;
+                    return true;
+                }
+            }
+            else
+            {
+                VerifyError();
+            }
+            return false;
+        }
+
+        private void ReadCurrentHandle()
+        {
+            if (StepHandle("Read DUT current success! ")) { Input_Current_Cu.Text = read[0].ToString(); }
+        }
+
+        private void ReadVoltageHandle()
+        {
+            if (StepHandle("Read DUT voltage success! ")) { Input_Voltage_Vo.Text = read[0].ToString(); }
+        }
+
+        private void ProgramCurrentHandle()
+        {
+            StepHandle("Program DUT current success! ");
+        }
+
+        private void ProgramVoltageHandle()
+        {
+            StepHandle("Program DUT voltage success! ");
+        }
+
+        private void ReadOnlyHandle()
+        {
+            StepHandle("Read DUT data success! ");
+        }
+
+        /// <summary>
+        /// Auto program: cmd 6 then cmd 3 on one register, the read back must equal read[1]
+        /// </summary>
+        private bool AutoVIHandle(string name)
+        {
+            int value = (rev[12] << 0x08) + (rev[13] & 0xFF);
+            bool ok = (rev[9] == (cmd[cmdptr] + 0x80) && (rev[10] == 0) && (rev[11] == addr[cmdptr]));
+            ErrorCount = 0; count = 0; mode = 0;
+            if (ok && cmdptr == 0) { cmdptr++; return false; }
+            cmdptr = cmdtotal; // Mode0Ctrl then waits for the next DUT
+            ok = ok && (value == read[1]);
+            AutoVIResult(ok, name);
+            return ok;
+        }
+
+        private void AutoVIResult(bool ok, string name)
+        {
+            string str;
+            lastconnect = connect = 1;
+            if (ok)
+            {
+                AutoCount++;
+                str = "Program " + name + " OK(" + AutoCount.ToString() + ")";
+                f2.BackColor = Color.Green; f2.OkErr("OK");
+            }
+            else
+            {
+                FailCount++;
+                str = "Program " + name + " ERR(" + FailCount.ToString() + ")";
+                f2.BackColor = Color.Red; f2.OkErr("ERR");
+            }
+            Program1_Status.Text = str;
+            f2.settext(str);
+            form2show();
+        }
+
+        private void AutoCurrentHandle()
+        {
+            if (AutoVIHandle("current")) { Label_CurrentSet_Print(read[1]); }
+        }
+
+        private void AutoVoltageHandle()
+        {
+            AutoVIHandle("voltage");
+        }
+
+        private void AutoCurrentError()
+        {
+            AutoVIResult(false, "current");
+        }
+
+        private void AutoVoltageError()
+        {
+            AutoVIResult(false, "voltage");
+        }
+
+        private void ReadAllParamsError()
+        {
+            progressBarM.Visible = false; progressBarSNID.Visible = false;
+            buttonWriteSNID.Enabled = true; textBoxSNwrt.Enabled = true;
+            NoAnswerError("Read and program DUT");
+        }
+
+        private void ReadVIError()
+        {
+            NoAnswerError("Read DUT data");
+        }
+
+        private void ProgramCurrentError()
+        {
+            NoAnswerError("Program DUT current");
+        }
+
+        private void ProgramVoltageError()
+        {
+            NoAnswerError("Program DUT voltage");
+        }
     }
 }

@@ -696,6 +696,26 @@ namespace SydaLia
             }
         }
 
+        /// <summary>
+        /// Prints the programmed current as a label, without a dialog
+        /// </summary>
+        private void Label_CurrentSet_Print(int current)
+        {
+            if (Print_Enable && Print_Button_Flag)
+            {
+                textBox1.Text = current.ToString() + "mA";
+                lineReader = new StringReader(textBox1.Text);
+                try
+                {
+                    printDocument.Print();
+                }
+                catch (Exception printInativeException)
+                {
+                    MessageBox.Show(printInativeException.Message, "打印出错", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+        }
+
         private void enablePrintToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string LogAppLocalPath = GlobalVar.AppLocalPath;

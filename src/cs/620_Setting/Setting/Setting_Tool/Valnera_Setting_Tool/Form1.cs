@@ -434,6 +434,103 @@ namespace SydaLia
             }
         }
 
+        /// <summary>
+        /// CRC-16/MODBUS over the first length bytes
+        /// </summary>
+        private UInt16 GetCrc16(byte[] data, int length)
+        {
+            UInt16 crc = 0xFFFF;
+            for (int i = 0; i < length; i++)
+            {
+                crc ^= data[i];
+                for (int j = 0; j < 8; j++)
+                {
+                    if ((crc & 0x0001) != 0)
+                    {
+                        crc = (UInt16)((crc >> 1) ^ 0xA001);
+                    }
+                    else
+                    {
+                        crc = (UInt16)(crc >> 1);
+                    }
+                }
+            }
+            return crc;
+        }
+
+        private void Getcomname()
+        {
+            comname = SerialPort.GetPortNames();
+            comtotal = comname.Length;
+        }
+
+        /// <summary>
+        /// Find the TPSB-100 Setting Controller: one step a tick while comok < 100
+        /// </summary>
+        private void ConnectHandle()
+        {
+            if (comok == 0)
+            {
+                Getcomname();
+                if (comtotal == 0)
+                {
+                    return;
+                }
+                if (comptr >= comtotal)
+                {
+                    comptr = 0;
+                }
+                try
+                {
+                    serialPort1.PortName = comname[comptr];
+                    serialPort1.Open();
+                    send[0] = 0x7E;
+                    send[1] = 3;
+                    send[2] = 0;
+                    send[3] = 0;
+                    send[4] = 0;
+                    send[5] = 0;
+                    UInt16 crcCode = GetCrc16(send, 6);
+                    send[6] = (byte)(crcCode & 0xFF);
+                    send[7] = (byte)(crcCode >> 8);
+                    serialPort1.Write(send, 0, 8);
+                    count = 0;
+                    comok = 2; // waiting for the controller
+                }
+                catch
+                {
+                    serialPort1.Close();
+                    comptr++;
+                }
+            }
+            else
+            {
+                if (serialPort1.BytesToRead > 0 && serialPort1.ReadByte() == 0x7E)
+                {
+                    myport = serialPort1.PortName;
+                    serialPort1.DiscardInBuffer();
+                    comok = 100;
+                    Com1_Status.Text = "TPSB connected";
+                    Com1_Status.Image = global::SydaLia.Properties.Resources.connect_lightning16_ok;
+                    buttonMRD.Enabled = true;
+                    Bu_Program_Ad.Enabled = true;
+                    buttonAutoProg.Enabled = true;
+                }
+                else if (++count > 5)
+                {
+                    serialPort1.Close();
+                    comptr++;
+                    comok = 0;
+                }
+            }
+        }
+
+        private void form2show()
+        {
+            f2.TopMost = true;
+            f2.Show();
+        }
+
         private void timer1_Tick(object sender, EventArgs e)
         {
             ushort crcCode;
