@@ -1,10 +1,12 @@
 // Stands in for the TPSB-100 Setting Controller with one Valnera LED driver (the DUT) on it.
 // Reads the program's 8-byte frames on stdin (socat joins it to a pseudo-terminal), echoes each good frame
 // on stdout and, while the driver is attached, appends the driver's answer computed from its memory.
-// The driver is detached while the file named by TPSB_DETACH_FILE exists.
+// The driver is detached while the file named by TPSB_DETACH_FILE exists; the one put on the bench after
+// it is removed is the next driver from the factory.
 using System;
 using System.IO;
 using System.Text;
+using System.Threading;
 
 namespace Tpsb100
 {
@@ -20,6 +22,25 @@ namespace Tpsb100
         {
             FactoryDriver();
             string detachFile = Environment.GetEnvironmentVariable("TPSB_DETACH_FILE");
+            Thread bench = new Thread(() =>
+            {
+                bool off = false;
+                while (true)
+                {
+                    bool now = detachFile != null && File.Exists(detachFile);
+                    if (off && !now)
+                    {
+                        lock (register)
+                        {
+                            FactoryDriver();
+                        }
+                    }
+                    off = now;
+                    Thread.Sleep(20);
+                }
+            });
+            bench.IsBackground = true;
+            bench.Start();
             Stream input = Console.OpenStandardInput();
             Stream output = Console.OpenStandardOutput();
             byte[] reply = new byte[16];
@@ -41,7 +62,11 @@ namespace Tpsb100
                 {
                     continue;
                 }
-                int answer = Answer(reply[1], (reply[2] << 8) + reply[3], (reply[4] << 8) + reply[5]);
+                int answer;
+                lock (register)
+                {
+                    answer = Answer(reply[1], (reply[2] << 8) + reply[3], (reply[4] << 8) + reply[5]);
+                }
                 if (answer < 0 || (detachFile != null && File.Exists(detachFile)))
                 {
                     output.Write(reply, 0, 8);
@@ -89,6 +114,8 @@ namespace Tpsb100
 
         static void FactoryDriver()
         {
+            Array.Clear(register, 0, register.Length);
+            Array.Clear(eeprom, 0, eeprom.Length);
             // parameter menu: relative address, minimum, maximum, default (0x11 is one the program skips)
             int[] parameters = { 0x07, 100, 1050, 700, 0x10, 24, 56, 48, 0x11, 0, 100, 0, 0x16, 1, 10, 5,
                 0x15, 0, 2, 1, 0x17, 1, 512, 17, 0x18, 0, 1, 1, 0x19, 0, 63, 12 };

@@ -25,7 +25,12 @@ namespace SydaLia.Tests
         {
             GlobalVar.AppLocalPath = Path.Combine(Path.GetTempPath(), "sydalia-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(GlobalVar.AppLocalPath);
+            Attach(false); // each test takes the next driver from the factory
+            Thread.Sleep(100);
             Attach(true);
+            Messages.Clear();
+            Answers.Clear();
+            OnDialog = null;
             main = new Main();
             main.Show();
             modalTimer = new System.Windows.Forms.Timer();
@@ -99,7 +104,16 @@ namespace SydaLia.Tests
         {
             object o = Private(main, name);
             if (o is ToolStripItem) { ((ToolStripItem)o).PerformClick(); }
-            else { ((Button)o).PerformClick(); }
+            else
+            {
+                // a button is clicked on its own page
+                for (Control c = (Control)o; c != null; c = c.Parent)
+                {
+                    if (c is TabPage && c.Parent is TabControl) { ((TabControl)c.Parent).SelectedTab = (TabPage)c; }
+                }
+                Application.DoEvents();
+                ((Button)o).PerformClick();
+            }
         }
 
         protected string Status
@@ -141,8 +155,10 @@ namespace SydaLia.Tests
         /// <summary>Reads the driver as buttonMRD does, until the menu read has ended</summary>
         protected void ReadDut()
         {
+            Messages.Clear();
             Click("buttonMRD");
-            Assert.IsTrue(WaitFor(() => Status.StartsWith("Read menu ") || Messages.Count > 0), "read did not end");
+            Assert.IsTrue(WaitFor(() => Get<Button>("buttonMRD").Enabled), "read did not end: " + Status);
+            Assert.IsTrue(Status.StartsWith("Read menu "), string.Join(" / ", Messages.ToArray()));
         }
     }
 }
