@@ -19,6 +19,7 @@ namespace SydaLia.Tests
         protected Queue<DialogResult> Answers = new Queue<DialogResult>(); // for Yes/No boxes, Yes when empty
         protected Action<Form> OnDialog; // fills and closes the program's own dialogs
         private System.Windows.Forms.Timer modalTimer;
+        private List<Form> answering = new List<Form>();
 
         [SetUp]
         public void StartMain()
@@ -31,6 +32,7 @@ namespace SydaLia.Tests
             Messages.Clear();
             Answers.Clear();
             OnDialog = null;
+            answering.Clear();
             main = new Main();
             main.Show();
             modalTimer = new System.Windows.Forms.Timer();
@@ -67,9 +69,12 @@ namespace SydaLia.Tests
                     f.DialogResult = buttons == MessageBoxButtons.YesNo
                         ? (Answers.Count > 0 ? Answers.Dequeue() : DialogResult.Yes) : DialogResult.OK;
                 }
-                else if (f.Modal && OnDialog != null)
+                else if (f.Modal && OnDialog != null && !answering.Contains(f))
                 {
-                    OnDialog(f);
+                    // answered outside this tick: a timer does not tick again while its handler shows a modal window
+                    Form dialog = f;
+                    answering.Add(dialog);
+                    dialog.BeginInvoke((MethodInvoker)delegate { OnDialog(dialog); answering.Remove(dialog); });
                 }
             }
         }
@@ -114,6 +119,13 @@ namespace SydaLia.Tests
                 Application.DoEvents();
                 ((Button)o).PerformClick();
             }
+        }
+
+        /// <summary>Types text into a text box of a dialog (empty name: none) and presses one of its buttons</summary>
+        protected static void Answer(Form dialog, string box, string text, string button)
+        {
+            if (box != "") { ((Control)Private(dialog, box)).Text = text; }
+            ((Button)Private(dialog, button)).PerformClick();
         }
 
         protected string Status
