@@ -334,8 +334,8 @@ namespace SydaLia
                                     Curve_f2.IniWriteValue(GlobalVar.SettingDataName, "data" + i.ToString(), Convert.ToString(GlobalVar.ypos[i]));
                                 }
                                 MessageBox.Show("Save curve data success!", "Save success", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                f4.Hide(); f4.ShowDialog();
-                                f4.comboBoxCurveLists.SelectedIndex = f4.comboBoxCurveLists.Items.Count - 1;
+                                f4.Hide(); f4.Show();
+                                f4.comboBoxCurveLists.SelectedIndex = f4.comboBoxCurveLists.Items.Count - 1; f4.Hide(); f4.ShowDialog();
                             }
                         }
                     }

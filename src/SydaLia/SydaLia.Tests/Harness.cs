@@ -50,6 +50,7 @@ namespace SydaLia.Tests
             main.Dispose();
             Application.DoEvents();
             Attach(true);
+            Directory.Delete(GlobalVar.AppLocalPath, true);
         }
 
         private static IEnumerable<Form> OpenForms()
