@@ -123,7 +123,7 @@ namespace SydaLia.Tests
         }
 
         /// <summary>Types text into a text box of a dialog (empty name: none) and presses one of its buttons</summary>
-        protected static void Answer(Form dialog, string box, string text, string button)
+        protected static void Answer(object dialog, string box, string text, string button)
         {
             if (box != "") { ((Control)Private(dialog, box)).Text = text; }
             ((Button)Private(dialog, button)).PerformClick();

@@ -29,39 +29,32 @@ namespace SydaLia.Tests
         {
             if (f is FormSaveName)
             {
-                ((TextBox)Private(f, "textBoxName")).Text = saveName;
-                Press(f, "buttonOK");
+                Answer(f, "textBoxName", saveName, "buttonOK");
             }
             else if (f is Form3)
             {
                 ListBox sets = (ListBox)Private(f, "listBoxDataSets");
                 listed = string.Join(",", sets.Items.Cast<object>());
                 sets.SelectedItem = saveName;
-                Press(f, "buttonOK");
+                Answer(f, "", "", "buttonOK");
             }
             else if (f is Form4)
             {
                 ComboBox curves = ((Form4)f).comboBoxCurveLists;
                 listed = string.Join(",", curves.Items.Cast<object>()) + ":" + curves.Text;
                 if (curve != null) { curves.SelectedItem = curve; }
-                Press(f, curve != null ? "buttonOK" : "buttonCancel");
+                Answer(f, "", "", curve != null ? "buttonOK" : "buttonCancel");
             }
             else if (f is FormSuperUPass)
             {
-                ((TextBox)Private(f, "textBoxPassword")).Text = "valnera";
-                Press(f, "buttonOK");
+                Answer(f, "textBoxPassword", "valnera", "buttonOK");
             }
             else if (f.GetType().Name == "DialogForm") // Mono's SaveFileDialog
             {
                 object dialog = Private(f, "owner");
                 ((ComboBox)Private(dialog, "fileNameComboBox")).Text = csv;
-                Press(dialog, "openSaveButton");
+                Answer(dialog, "", "", "openSaveButton");
             }
-        }
-
-        private static void Press(object o, string button)
-        {
-            ((Button)Private(o, button)).PerformClick();
         }
 
         // a click or double click on a control that has no PerformClick (the curve picture)
