@@ -1,6 +1,7 @@
 // Stands in for the TPSB-100 Setting Controller with one Valnera LED driver (the DUT) on it.
 // Reads the program's 8-byte frames on stdin (socat joins it to a pseudo-terminal), echoes each good frame
 // on stdout and, while the driver is attached, appends the driver's answer computed from its memory.
+// A custom curve written into its buffer (EEPROM 0x40B0-0x40CF) is the curve it then holds at 0x4110-0x412F.
 // The driver is detached while the file named by TPSB_DETACH_FILE exists; the one put on the bench after
 // it is removed is the next driver from the factory.
 using System;
@@ -102,6 +103,10 @@ namespace Tpsb100
                     return Word(eeprom, address);
                 case 0x59:
                     SetWord(eeprom, address, data);
+                    if (address >= 0x40B0 && address < 0x40D0)
+                    {
+                        SetWord(eeprom, address + 0x60, data); // the curve buffer becomes the curve read at 0x4110
+                    }
                     return data;
                 case 0x23:
                     return Word(typeName, address);

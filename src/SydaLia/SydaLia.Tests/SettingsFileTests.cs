@@ -163,11 +163,6 @@ namespace SydaLia.Tests
             Assert.IsTrue(Messages.Contains("Save curve data success!"));
             Assert.AreEqual("factory:factory", listed, "the saved curve is the one f4 shows");
             Assert.AreEqual(Section("factory", Factory), File.ReadAllText(AppFile("CurveData.ini")));
-            curve = "factory";
-            ReadWithCurve();
-            Assert.IsTrue(Messages.Contains("The read out Curve Data match existing saved data!"));
-            Assert.AreEqual("factory:factory", listed);
-            Assert.IsTrue(Get<PictureBox>("pictureBoxCurve").Visible);
         }
 
         [Test]
@@ -187,37 +182,27 @@ namespace SydaLia.Tests
             Assert.AreEqual("ramp,steps:steps", string.Join(",", f4.comboBoxCurveLists.Items.Cast<object>()) + ":" + f4.comboBoxCurveLists.Text);
         }
 
-        private string Probe()
-        {
-            Type("textBoxEEP", "40B0");
-            Click("buttonProbeRead");
-            Assert.IsTrue(WaitFor(() => Get<Button>("buttonProbeRead").Enabled), Status);
-            return Text("richTextBoxProbe");
-        }
-
-        // the probe's lines: ':' then eight words, each as four hex digits and two spaces
-        private static string Words(Func<int, int> y)
-        {
-            return string.Concat(Enumerable.Range(0, 16).Select(w => (w % 8 == 0 ? ":" : "")
-                + y(w * 2).ToString("X2") + y(w * 2 + 1).ToString("X2") + "  " + (w % 8 == 7 ? "\n" : "")));
-        }
-
         [Test]
         public void ProgramWritesTheChosenCurveAndDoubleClickTheCurveAlone()
         {
             Connect();
-            Click("thermalToolStripMenuItem"); // super user, for the EEPROM probe
             ReadDut();
             curve = "ramp";
             ChooseCustomCurve();
             Click("Bu_Program_Ad");
             Assert.IsTrue(WaitMessage("Program all 6 setting parameters and custom dimming curve data success!"));
-            StringAssert.StartsWith(Words(Ramp), Probe());
             curve = "steps";
+            Raise("pictureBoxCurve", "OnClick"); // steps is chosen in the browser, not programmed
+            ReadWithCurve();
+            Assert.IsTrue(Messages.Contains("The read out Curve Data match existing saved data!"));
+            Assert.AreEqual("ramp,steps:ramp", listed, "the browser shows the curve read out");
+            Assert.IsTrue(Get<PictureBox>("pictureBoxCurve").Visible);
             Raise("pictureBoxCurve", "OnClick");
             Raise("pictureBoxCurve", "OnDoubleClick");
             Assert.IsTrue(WaitMessage("Program custom dimming curve data success!"));
-            StringAssert.StartsWith(Words(Steps), Probe());
+            ReadWithCurve();
+            Assert.IsTrue(Messages.Contains("The read out Curve Data match existing saved data!"));
+            Assert.AreEqual("ramp,steps:steps", listed);
         }
 
         [Test]
