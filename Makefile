@@ -17,6 +17,7 @@ tests: program
 	mcs -target:library -out:$(B)/SydaLia.Tests.dll -r:$(NUNIT) -r:$(B)/SydaLia.exe \
 	  -r:System.Windows.Forms -r:System.Drawing -r:$(B)/System.Windows.Forms.DataVisualization.dll \
 	  src/SydaLia/SydaLia.Tests/*.cs
+	cp $(B)/SydaLia.exe.config $(B)/SydaLia.Tests.dll.config # the program's settings, in the tests' domain
 
 standins: $(B)/tpsb100.exe $(B)/libttyshim.so $(B)/libkernel32.so
 

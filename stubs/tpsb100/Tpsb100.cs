@@ -145,12 +145,12 @@ namespace Tpsb100
             {
                 register[values[i]] = values[i + 1];
             }
-            SetSeconds(9, 123456); // work time
-            SetSeconds(11, 98765); // output time
+            SetSeconds(9, 20100000); // work time
+            SetSeconds(11, 20000000); // output time
 
             // temperature table: low and high bound of each zone, then the seconds spent in each zone
             int[] bounds = { 0, 39, 40, 59, 60, 79, 80, 99, 100, 150 };
-            int[] seconds = { 12000, 70000, 30000, 8000, 3456 };
+            int[] seconds = { 12000, 20000000, 30000, 8000, 3456 };
             for (int i = 0; i < bounds.Length; i++)
             {
                 register[0x30 + i] = bounds[i];
@@ -172,7 +172,7 @@ namespace Tpsb100
             {
                 typeName[i] = (byte)'#';
             }
-            Encoding.ASCII.GetBytes("VLN-P50W-311C").CopyTo(typeName, 0);
+            Encoding.ASCII.GetBytes("VLN-P50W-311C-48V-DMX512").CopyTo(typeName, 0); // a name that fills all 24 characters
         }
 
         static void SetSeconds(int reg, int seconds)

@@ -38,7 +38,14 @@ namespace SydaLia
 					cmd[i] = 0x63;
 				}
 
-				int SA = int.Parse(textBoxEEP.Text, System.Globalization.NumberStyles.HexNumber);
+				int SA;
+				if (int.TryParse(textBoxEEP.Text, System.Globalization.NumberStyles.HexNumber, null, out SA) == false)
+				{
+					comok = 100;
+					MessageBox.Show("Input EEPROM address invalid, please check and input again!",
+									"Input Data Check", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					return;
+				}
 
 				for (int i = 0; i < 48; i++)
 				{

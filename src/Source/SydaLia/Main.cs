@@ -354,6 +354,7 @@ namespace SydaLia
                 MessageBox.Show("Recall data set profile loading success!", "Profile loading",
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
+            f3.Dispose();
             Flag_FullMenu_Read_CustomCurve = false;
         }
         #endregion
@@ -468,7 +469,10 @@ namespace SydaLia
 
         private void updateFirmwareToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            f4.ShowDialog();
+            if (!f4.Visible)
+            {
+                f4.ShowDialog();
+            }
         }
 
         private void Dimming_Curve_Ad_SelectedIndexChanged(object sender, EventArgs e)
@@ -667,7 +671,7 @@ namespace SydaLia
                 addr[9] = 18;
                 addr[10] = 20;
                 addr[11] = 22;
-                cmdtotal = 11;
+                cmdtotal = 12;
                 cmdptr = 0;
 
                 mode = 0;

@@ -290,7 +290,7 @@ namespace SydaLia
                         for (int i = 0; i < Sections.Length; i++)
                         {
                             existed = true;
-                            for (int k = 1; k < 32; k++)
+                            for (int k = 0; k < 32; k++)
                             {
                                 if (GlobalVar.ypos[k] != Curve_f1.IniReadValue(Sections[i], "data" + k.ToString())) { existed = false; }
                             }
@@ -418,6 +418,7 @@ namespace SydaLia
             {
                 cmdptr = 0; mode = 0x04; comok = 100;
                 buttype = ButType.Bu_no_type;
+                this.buttonOTPRead.Enabled = true;
                 MessageBox.Show("ERROR: communication data verify error!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -521,7 +522,7 @@ namespace SydaLia
                     if (value ==1) { this.comboBoxEMSelfD.SelectedIndex = 1; }
                     else if (value ==0) { this.comboBoxEMSelfD.SelectedIndex = 0; }
                     else { cmdptr = 0; mode = 0x04; comok = 100; buttype = ButType.Bu_no_type; stop_busy_status(); buttonEMRead.Enabled = true; 
-                        buttonEMProg.Enabled = true; MessageBox.Show("Received EM data format error, please check!", "Data ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+                        buttonEMProg.Enabled = true; MessageBox.Show("Received EM data format error, please check!", "Data ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
                 }
                 if (addr[cmdptr] == 8) { this.textBoxEMPower.Text = value.ToString("N0"); }
                 cmdptr++;

@@ -22,7 +22,7 @@ namespace SydaLia.Tests
             Connect();
             ReadDut();
             Assert.AreEqual("Read menu 88 bytes and 8 params success!", Status);
-            Assert.AreEqual("VLN-P50W-311C", Text("textBoxLbDUTTYPE"));
+            Assert.AreEqual("VLN-P50W-311C-48V-DMX512", Text("textBoxLbDUTTYPE"));
             Assert.AreEqual("SNID2026120001", Text("textBoxLbSNID"));
             Assert.AreEqual("700", Text("Current_Ad"));
             Assert.AreEqual("48", Text("Voltage_Ad"));

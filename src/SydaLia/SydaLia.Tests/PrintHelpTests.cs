@@ -186,6 +186,9 @@ namespace SydaLia.Tests
             OnDialog = f => { dialogs.Add(f.GetType().Name); f.Close(); };
             Click("updateFirmwareToolStripMenuItem");
             CollectionAssert.AreEqual(new[] { "Form4" }, dialogs);
+            Click("Curve_Browser"); // the browser is open already, not modal
+            Click("updateFirmwareToolStripMenuItem");
+            Assert.IsTrue(Get<Form>("f4").Visible);
         }
 
         [Test]

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using NUnit.Framework;
@@ -73,9 +74,9 @@ namespace SydaLia.Tests
             Connect();
             Click("Bu_ReadTime_Rt");
             Assert.IsTrue(WaitFor(() => Status == "Read RunTime OK!"));
-            // the longest zone holds 70000 s: hours, in tenths
-            Assert.AreEqual("34.3", Text("Runtime_Rt"));
-            Assert.AreEqual("27.4", Text("Runtime_Ot"));
+            // the longest zone holds 20000000 s: hours, in tenths
+            Assert.AreEqual("5583.3", Text("Runtime_Rt"));
+            Assert.AreEqual("5555.6", Text("Runtime_Ot"));
             Assert.AreEqual("hours", Text("Time_Unit"));
             Assert.AreEqual("hours", Text("Time_Unit2"));
             Assert.AreEqual("DUT Current Temperature: 45C / 113F", Text("labelCurrentTemp"));
@@ -84,13 +85,28 @@ namespace SydaLia.Tests
             Assert.AreEqual("<40\u2103", zones[0].AxisLabel);
             Assert.AreEqual("40-59\u2103", zones[1].AxisLabel);
             Assert.AreEqual(">100\u2103", zones[4].AxisLabel);
-            Assert.AreEqual(70000 * 10 / 36000.0, zones[1].YValues[0], 0.001);
+            Assert.AreEqual(20000000 / 3600.0, zones[1].YValues[0], 0.001);
             Assert.AreEqual("OK", ((Control)Private(Get<Form>("f2"), "labelOkErr")).Text);
             Assert.AreEqual(1, Get<int>("TempDataOk"), "the page paints the histogram");
+            // its bar for the longest zone, drawn on the page: the second fifth across, 5555.6 of 10000 hours high
+            Get<Form>("f2").Hide();
+            TabPage page = Get<TabPage>("Runtime_Total");
+            Rectangle chart = new Rectangle(main.Width * 15 / 100, 25, main.Width * 8 / 10, main.Height * 5 / 10);
+            Point bar = page.PointToScreen(new Point(chart.Left + chart.Width * 3 / 10, chart.Bottom - chart.Height / 4));
+            using (Bitmap screen = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(screen))
+            {
+                page.Refresh();
+                Assert.IsTrue(WaitFor(() =>
+                {
+                    g.CopyFromScreen(bar, Point.Empty, new Size(1, 1));
+                    return screen.GetPixel(0, 0).ToArgb() == Color.FromArgb(51, 204, 0).ToArgb();
+                }, 3000), "bar colour " + screen.GetPixel(0, 0));
+            }
 
             Click("readRuntimeInfoToolStripMenuItem");
             FormRTInfo info = Get<FormRTInfo>("FORM_RTINFO");
-            Assert.IsTrue(WaitFor(() => info.labelRT.Text == "DUT Total Runtime: 34.3 hours."));
+            Assert.IsTrue(WaitFor(() => info.labelRT.Text == "DUT Total Runtime: 5583.3 hours."));
             Assert.AreEqual(5, info.chartRT.Series["Series1"].Points.Count);
         }
 
@@ -244,6 +260,9 @@ namespace SydaLia.Tests
         {
             Connect();
             SuperUser();
+            Type("textBoxEEP", "40G0");
+            Click("buttonProbeRead");
+            Confirm("Input EEPROM address invalid, please check and input again!");
             Type("textBoxEEP", "40D0");
             Click("buttonProbeRead");
             Assert.IsTrue(WaitFor(() => Get<Button>("buttonProbeRead").Enabled));

@@ -159,10 +159,11 @@ namespace SydaLia.Tests
             Click("Bu_Program_Ad");
             Assert.IsTrue(WaitMessage("Program all 6 setting parameters success!"));
             saveName = "factory";
+            File.WriteAllText(AppFile("CurveData.ini"), "[typed]\r\ndata0=x\r\n"); // a curve typed by hand, points missing
             ReadWithCurve();
             Assert.IsTrue(Messages.Contains("Save curve data success!"));
-            Assert.AreEqual("factory:factory", listed, "the saved curve is the one f4 shows");
-            Assert.AreEqual(Section("factory", Factory), File.ReadAllText(AppFile("CurveData.ini")));
+            Assert.AreEqual("typed,factory:factory", listed, "the saved curve is the one f4 shows");
+            Assert.AreEqual("[typed]\r\ndata0=x\r\n" + Section("factory", Factory), File.ReadAllText(AppFile("CurveData.ini")));
         }
 
         [Test]
@@ -215,8 +216,8 @@ namespace SydaLia.Tests
             Assert.IsTrue(WaitMessage("Program all 6 setting parameters success!"));
             string[] log = File.ReadAllLines(AppFile("Action_Record.log"));
             Assert.AreEqual(2, log.Length);
-            StringAssert.EndsWith(",Read,VLN-P50W-311C,SNID2026120001,700,48,5,1,12,17", log[0]);
-            StringAssert.Contains(",Prog,VLN-P50W-311C,SNID2026120001,700,48,5,1,12,17,", log[1]);
+            StringAssert.EndsWith(",Read,VLN-P50W-311C-48V-DMX512,SNID2026120001,700,48,5,1,12,17", log[0]);
+            StringAssert.Contains(",Prog,VLN-P50W-311C-48V-DMX512,SNID2026120001,700,48,5,1,12,17,", log[1]);
             Click("enableLocalLogToolStripMenuItem"); // Tools: disables what was enabled
             Assert.AreEqual("Log File Disabled", Get<ToolStripItem>("Log_DropDownButton").Text);
             ReadDut();

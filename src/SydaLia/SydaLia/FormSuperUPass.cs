@@ -1,12 +1,12 @@
 using System;
+using System.Configuration;
+using System.Security.Cryptography;
 using System.Windows.Forms;
 
 namespace SydaLia
 {
     public partial class FormSuperUPass : Form
     {
-        private const string SuperUserPassword = "valnera";
-
         public FormSuperUPass()
         {
             InitializeComponent();
@@ -23,7 +23,10 @@ namespace SydaLia
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            if (textBoxPassword.Text == SuperUserPassword)
+            // SydaLia.exe.config holds a salt and the hash of the password, never the password itself
+            string[] stored = ConfigurationManager.AppSettings["SuperUserPassword"].Split(':');
+            byte[] hash = new Rfc2898DeriveBytes(textBoxPassword.Text, Convert.FromBase64String(stored[0]), 10000).GetBytes(32);
+            if (Convert.ToBase64String(hash) == stored[1])
             {
                 DialogResult = DialogResult.OK;
                 return;

@@ -321,22 +321,23 @@ namespace SydaLia
                 try
                 {
                     string LogAppLocalPath = GlobalVar.AppLocalPath;
-                    FileStream TxtLog = new FileStream(LogAppLocalPath + "\\" + "Action_Record.log", FileMode.Open);
-                    StreamReader CSVTxtToRead = new StreamReader(TxtLog);
-                    StreamWriter CSVToWrite = File.CreateText(savefile.FileName);
-
-                    CSVToWrite.WriteLine("Date & Time, Operation, DUT Type, DUT SNID, Current, Voltage, MinDim, Dim. Curve Index, DALI Add, DMX Address, Cust. Dim. Curve Name, Cust. Dim. Curve Data");
-
-                    int FileByte = CSVTxtToRead.Read();
-                    while (FileByte != -1)
+                    using (FileStream TxtLog = new FileStream(LogAppLocalPath + "\\" + "Action_Record.log", FileMode.Open))
+                    using (StreamReader CSVTxtToRead = new StreamReader(TxtLog))
+                    using (StreamWriter CSVToWrite = File.CreateText(savefile.FileName))
                     {
-                        CSVToWrite.Write(Convert.ToChar(FileByte));
-                        FileByte = CSVTxtToRead.Read();
-                    }
+                        CSVToWrite.WriteLine("Date & Time, Operation, DUT Type, DUT SNID, Current, Voltage, MinDim, Dim. Curve Index, DALI Add, DMX Address, Cust. Dim. Curve Name, Cust. Dim. Curve Data");
 
-                    CSVTxtToRead.Close();
-                    CSVToWrite.Flush();
-                    CSVToWrite.Close();
+                        int FileByte = CSVTxtToRead.Read();
+                        while (FileByte != -1)
+                        {
+                            CSVToWrite.Write(Convert.ToChar(FileByte));
+                            FileByte = CSVTxtToRead.Read();
+                        }
+
+                        CSVTxtToRead.Close();
+                        CSVToWrite.Flush();
+                        CSVToWrite.Close();
+                    }
 
                     string FileNameToCheck = savefile.FileName.ToString();
                     string ExportFileNameToPrint = FileNameToCheck.Substring(FileNameToCheck.LastIndexOf("\\") + 1);
@@ -609,11 +610,12 @@ namespace SydaLia
             while (count < linesPerPage && ((line = lineReader.ReadLine()) != null))
             {
                 yPos = topMargin + (count * printFont.GetHeight(g));
-                g.DrawString(line, printFont, myBrush, leftMargin, yPos, new StringFormat());
+                g.DrawString(line, printFont, myBrush, leftMargin, yPos);
                 count++;
             }
 
-            if (line != null)
+            printFont.Dispose(); myBrush.Dispose();
+            if (line != null && lineReader.Peek() != -1)
             {
                 e.HasMorePages = true;
             }

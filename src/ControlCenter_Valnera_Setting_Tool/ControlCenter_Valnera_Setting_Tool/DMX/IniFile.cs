@@ -38,7 +38,9 @@ namespace SydaLia
         {
             StringBuilder temp = new StringBuilder(255);
             GetPrivateProfileString(Section, Key, "", temp, 255, this.path);
-            return Convert.ToByte(temp.ToString());
+            byte value; // 0 for a missing key or a value that is no byte
+            byte.TryParse(temp.ToString(), out value);
+            return value;
         }
         /// <summary>
         /// 判断INI文件是否存在

@@ -25,7 +25,7 @@ namespace SydaLia
                 public int Top;
                 public int Width;
                 public int Height;
-                public int FontSize;
+                public float FontSize;
                 public System.Drawing.FontStyle f;
             }
             public List<controlRect> oldCtrl = new List<controlRect>();
@@ -43,7 +43,7 @@ namespace SydaLia
                 cR.Width = mForm.Width;
                 cR.Height = mForm.Height;
 
-                cR.FontSize = (Int32)(mForm.Font.Size);
+                cR.FontSize = mForm.Font.Size;
                 cR.f = mForm.Font.Style;
 
 
@@ -67,7 +67,7 @@ namespace SydaLia
                     cR.Width = cbs.Width;
                     cR.Height = cbs.Height;
 
-                    cR.FontSize = (Int32)(cbs.Font.Size);
+                    cR.FontSize = cbs.Font.Size;
                     cR.f = cbs.Font.Style;
 
 
@@ -94,7 +94,7 @@ namespace SydaLia
                     cR.Width = mForm.PreferredSize.Width;
                     cR.Height = mForm.PreferredSize.Height;
 
-                    cR.FontSize = (Int32)(mForm.Font.Size);
+                    cR.FontSize = mForm.Font.Size;
                     cR.f = mForm.Font.Style;
 
                     oldCtrl.Add(cR);
@@ -116,7 +116,7 @@ namespace SydaLia
                 int iWidth;
                 int iHieght;
 
-                int fontSize;
+                float fontSize;
                 foreach (Control cbs in ctl.Controls)
                 {
 

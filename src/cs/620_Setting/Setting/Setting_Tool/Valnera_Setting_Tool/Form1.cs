@@ -209,6 +209,7 @@ namespace SydaLia
 
             if (TempDataOk == 0)
             {
+                pl04.Dispose(); pl03.Dispose();
                 return;
             }
             zlength = cR.Height / 10;
@@ -230,12 +231,13 @@ namespace SydaLia
             xpos = cR.Bottom;
             for (i = 0; i < TempZoneTotal; i++)
             {
-                xzero = (TempZone[i] * cR.Height) / ydiv / 10;
+                xzero = (int)((long)TempZone[i] * cR.Height / ydiv / 10);
                 Color Z100 = Color.FromArgb((i * 255 / TempZoneTotal), ((TempZoneTotal - i) * 255 / TempZoneTotal), 0);
                 SolidBrush blbbar = new SolidBrush(Z100);
                 Rectangle rr12 = new Rectangle(zpos, cR.Bottom - xzero, zlength, xzero);
                 pl03.FillRectangle(blbbar, rr12);
                 pl03.DrawRectangle(pl04, rr12);
+                blbbar.Dispose();
                 if (i != 0)
                 {
                     tempstr = TempData[i * 2];
@@ -244,6 +246,7 @@ namespace SydaLia
                 }
                 zpos += zlength;
             }
+            blb.Dispose(); pl04.Dispose(); pl03.Dispose();
         }
 
         private void ReadTimeCtrl()
@@ -327,9 +330,9 @@ namespace SydaLia
 
                             float rtvar = 0;
 
-                            rtvar = (float)(WorkTime * yunit) / ydiv;
+                            rtvar = (float)((long)WorkTime * yunit) / ydiv;
                             Runtime_Rt.Text = rtvar.ToString("f1");
-                            rtvar = (float)(OutputTime * yunit) / ydiv;
+                            rtvar = (float)((long)OutputTime * yunit) / ydiv;
                             Runtime_Ot.Text = rtvar.ToString("f1");
 
                             Time_Unit.Text = u;
