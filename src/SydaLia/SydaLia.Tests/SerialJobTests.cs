@@ -91,12 +91,12 @@ namespace SydaLia.Tests
             // its bar for the longest zone, drawn on the page: the second fifth across, 5555.6 of 10000 hours high
             Get<Form>("f2").Hide();
             TabPage page = Get<TabPage>("Runtime_Total");
-            Rectangle chart = new Rectangle(main.Width * 15 / 100, 25, main.Width * 8 / 10, main.Height * 5 / 10);
+            page.Refresh();
+            Rectangle chart = Get<Rectangle>("cR"); // the frame the page painted
             Point bar = page.PointToScreen(new Point(chart.Left + chart.Width * 3 / 10, chart.Bottom - chart.Height / 4));
             using (Bitmap screen = new Bitmap(1, 1))
             using (Graphics g = Graphics.FromImage(screen))
             {
-                page.Refresh();
                 Assert.IsTrue(WaitFor(() =>
                 {
                     g.CopyFromScreen(bar, Point.Empty, new Size(1, 1));
