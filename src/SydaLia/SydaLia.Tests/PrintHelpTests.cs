@@ -184,10 +184,10 @@ namespace SydaLia.Tests
         public void CurveBrowserMenuOpensTheCurveBrowserModal()
         {
             OnDialog = f => { dialogs.Add(f.GetType().Name); f.Close(); };
-            Click("updateFirmwareToolStripMenuItem");
+            Click("customCurveBrowserToolStripMenuItem");
             CollectionAssert.AreEqual(new[] { "Form4" }, dialogs);
             Click("Curve_Browser"); // the browser is open already, not modal
-            Click("updateFirmwareToolStripMenuItem");
+            Click("customCurveBrowserToolStripMenuItem");
             Assert.IsTrue(Get<Form>("f4").Visible);
         }
 

@@ -11,7 +11,7 @@ namespace SydaLia.Tests
         private void SuperUser(string password = "valnera")
         {
             OnDialog = f => Answer(f, "textBoxPassword", password, "buttonOK");
-            Click("thermalToolStripMenuItem");
+            Click("superUserToolStripMenuItem");
         }
 
         private void Confirm(string message)
@@ -129,17 +129,17 @@ namespace SydaLia.Tests
                 if (!Messages.Contains("The password is wrong!")) { Answer(f, "textBoxPassword", "wrong", "buttonOK"); }
                 else { Answer(f, "", "", "buttonCancel"); }
             };
-            Click("thermalToolStripMenuItem");
+            Click("superUserToolStripMenuItem");
             Assert.AreEqual(4, tabs.TabPages.Count);
             Assert.IsFalse(Get<Panel>("panelDataProbe").Visible);
 
             SuperUser();
             Assert.AreEqual(6, tabs.TabPages.Count);
-            Assert.IsTrue(Get<ToolStripItem>("linkToolStripMenuItem").Enabled);
+            Assert.IsTrue(Get<ToolStripItem>("firmwareUpdateToolStripMenuItem").Enabled);
             Assert.AreEqual("Valnera Setting Tool -- [Super User]", main.Text);
-            Click("thermalToolStripMenuItem");
+            Click("superUserToolStripMenuItem");
             Assert.AreEqual(4, tabs.TabPages.Count);
-            Assert.IsFalse(Get<ToolStripItem>("linkToolStripMenuItem").Enabled);
+            Assert.IsFalse(Get<ToolStripItem>("firmwareUpdateToolStripMenuItem").Enabled);
             Assert.AreEqual("Valnera Setting Tool", main.Text);
         }
 
@@ -281,7 +281,7 @@ namespace SydaLia.Tests
             {
                 if (f is FormUpdate) { shown = true; Answer(f, "", "", "buttonOK"); }
             };
-            Click("linkToolStripMenuItem");
+            Click("firmwareUpdateToolStripMenuItem");
             Assert.IsTrue(shown);
             Confirm("The Program will be automatically closed after entering upgrading mode!");
             Assert.IsTrue(main.IsDisposed || !main.Visible);

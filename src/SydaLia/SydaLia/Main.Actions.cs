@@ -467,7 +467,7 @@ namespace SydaLia
             System.Diagnostics.Process.Start("explorer.exe", "http://horse.example/");
         }
 
-        private void updateFirmwareToolStripMenuItem_Click(object sender, EventArgs e)
+        private void customCurveBrowserToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (!f4.Visible)
             {
@@ -960,14 +960,14 @@ namespace SydaLia
         }
 
 
-        private void thermalToolStripMenuItem_Click(object sender, EventArgs e)
+        private void superUserToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (Super_User)
             {
                 Super_User = false;
                 tabControlMain.Controls["Scan_SNID"].Parent = null;
                 tabControlMain.Controls["OTP"].Parent = null;
-                linkToolStripMenuItem.Enabled = false;
+                firmwareUpdateToolStripMenuItem.Enabled = false;
                 panelDataProbe.Visible = false;
                 this.Text = "Valnera Setting Tool";
                 return;
@@ -977,7 +977,7 @@ namespace SydaLia
                 Super_User = true;
                 tabControlMain.Controls.Add(Scan_SNID);
                 tabControlMain.Controls.Add(OTP);
-                linkToolStripMenuItem.Enabled = true;
+                firmwareUpdateToolStripMenuItem.Enabled = true;
                 panelDataProbe.Visible = true;
                 this.Text = "Valnera Setting Tool -- [Super User]";
             }

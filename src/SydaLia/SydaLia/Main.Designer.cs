@@ -34,9 +34,9 @@ namespace SydaLia
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.readRuntimeInfoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.thermalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.linkToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.updateFirmwareToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.superUserToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.firmwareUpdateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.customCurveBrowserToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.enableLocalLogToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportLogFileToCsvToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.enablePrintToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -219,9 +219,9 @@ namespace SydaLia
             // 
             this.toolsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.readRuntimeInfoToolStripMenuItem,
-            this.thermalToolStripMenuItem,
-            this.linkToolStripMenuItem,
-            this.updateFirmwareToolStripMenuItem,
+            this.superUserToolStripMenuItem,
+            this.firmwareUpdateToolStripMenuItem,
+            this.customCurveBrowserToolStripMenuItem,
             this.enableLocalLogToolStripMenuItem,
             this.exportLogFileToCsvToolStripMenuItem,
             this.enablePrintToolStripMenuItem});
@@ -236,27 +236,27 @@ namespace SydaLia
             this.readRuntimeInfoToolStripMenuItem.Text = "Read Runtime Info";
             this.readRuntimeInfoToolStripMenuItem.Click += new System.EventHandler(this.readRuntimeInfoToolStripMenuItem_Click);
             // 
-            // thermalToolStripMenuItem
+            // superUserToolStripMenuItem
             // 
-            this.thermalToolStripMenuItem.Name = "thermalToolStripMenuItem";
-            this.thermalToolStripMenuItem.Size = new System.Drawing.Size(200, 22);
-            this.thermalToolStripMenuItem.Text = "Super User";
-            this.thermalToolStripMenuItem.Click += new System.EventHandler(this.thermalToolStripMenuItem_Click);
+            this.superUserToolStripMenuItem.Name = "superUserToolStripMenuItem";
+            this.superUserToolStripMenuItem.Size = new System.Drawing.Size(200, 22);
+            this.superUserToolStripMenuItem.Text = "Super User";
+            this.superUserToolStripMenuItem.Click += new System.EventHandler(this.superUserToolStripMenuItem_Click);
             // 
-            // linkToolStripMenuItem
+            // firmwareUpdateToolStripMenuItem
             // 
-            this.linkToolStripMenuItem.Enabled = false;
-            this.linkToolStripMenuItem.Name = "linkToolStripMenuItem";
-            this.linkToolStripMenuItem.Size = new System.Drawing.Size(200, 22);
-            this.linkToolStripMenuItem.Text = "Firmware Update";
-            this.linkToolStripMenuItem.Click += new System.EventHandler(this.linkToolStripMenuItem_Click);
+            this.firmwareUpdateToolStripMenuItem.Enabled = false;
+            this.firmwareUpdateToolStripMenuItem.Name = "firmwareUpdateToolStripMenuItem";
+            this.firmwareUpdateToolStripMenuItem.Size = new System.Drawing.Size(200, 22);
+            this.firmwareUpdateToolStripMenuItem.Text = "Firmware Update";
+            this.firmwareUpdateToolStripMenuItem.Click += new System.EventHandler(this.firmwareUpdateToolStripMenuItem_Click);
             // 
-            // updateFirmwareToolStripMenuItem
+            // customCurveBrowserToolStripMenuItem
             // 
-            this.updateFirmwareToolStripMenuItem.Name = "updateFirmwareToolStripMenuItem";
-            this.updateFirmwareToolStripMenuItem.Size = new System.Drawing.Size(200, 22);
-            this.updateFirmwareToolStripMenuItem.Text = "Custom Curve Browser";
-            this.updateFirmwareToolStripMenuItem.Click += new System.EventHandler(this.updateFirmwareToolStripMenuItem_Click);
+            this.customCurveBrowserToolStripMenuItem.Name = "customCurveBrowserToolStripMenuItem";
+            this.customCurveBrowserToolStripMenuItem.Size = new System.Drawing.Size(200, 22);
+            this.customCurveBrowserToolStripMenuItem.Text = "Custom Curve Browser";
+            this.customCurveBrowserToolStripMenuItem.Click += new System.EventHandler(this.customCurveBrowserToolStripMenuItem_Click);
             // 
             // enableLocalLogToolStripMenuItem
             // 
@@ -1276,9 +1276,9 @@ namespace SydaLia
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem readRuntimeInfoToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem thermalToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem linkToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem updateFirmwareToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem superUserToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem firmwareUpdateToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem customCurveBrowserToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem enableLocalLogToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exportLogFileToCsvToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem enablePrintToolStripMenuItem;

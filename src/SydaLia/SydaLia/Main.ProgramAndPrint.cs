@@ -270,7 +270,7 @@ namespace SydaLia
 
         }
 
-        private void linkToolStripMenuItem_Click(object sender, EventArgs e)
+        private void firmwareUpdateToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("Do you want to UPDATE your TPSB-100 firware or other LED drivers?\n  ---- Click YES for TPSB-100, NO for other Valnera LED drivers!", "Choose Type",
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
