@@ -238,8 +238,8 @@ namespace SydaLia
                     }
                     else
                     {
-                        float Min_TEMP = EM_Time; Min_TEMP /= 60f;
-                        textBoxEMTime.Text = Min_TEMP.ToString("F1");
+                        float EM_Minutes = EM_Time; EM_Minutes /= 60f;
+                        textBoxEMTime.Text = EM_Minutes.ToString("F1");
                     }
                     textBoxEMCycles.Text = EM_Cycle.ToString("D");
                     f2.BackColor = Color.Green; f2.settext("Read Emergency Time"); f2.OkErr("OK"); form2show();
@@ -361,14 +361,14 @@ namespace SydaLia
 
         private void ReDrawChartNTC()
         {
-            float Start_Temp, End_Temp, Easy_Temp;
+            float Start_Temp, End_Temp, FoldBack;
             float.TryParse(textBoxNTC1.Text, out Start_Temp);
             float.TryParse(textBoxNTC2.Text, out End_Temp);
-            float.TryParse(textBoxNTC3.Text, out Easy_Temp);
+            float.TryParse(textBoxNTC3.Text, out FoldBack);
             if (End_Temp >= Start_Temp) { MessageBox.Show("ERROR: input data caculation error!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);  return; }
             if (Start_Temp - End_Temp < 2.0f)
             {
-                int[] Chart_X = new int[4] { 0, (int)End_Temp, (int)Start_Temp, 51 }; int[] Chart_Y = new int[4] { (int)Easy_Temp, (int)Easy_Temp, 100, 100 };
+                int[] Chart_X = new int[4] { 0, (int)End_Temp, (int)Start_Temp, 51 }; int[] Chart_Y = new int[4] { (int)FoldBack, (int)FoldBack, 100, 100 };
                 this.chartNTC.Series["Series1"].Points.DataBindXY(Chart_X, Chart_Y);
             }
             else
@@ -380,9 +380,9 @@ namespace SydaLia
                 for (int i = 2; i < 12; i++) { Chart_X[i] = End_Temp + (Start_Temp - End_Temp) / 11.0f*(i-1); }
                 Chart_X[12] = Start_Temp; 
                 Chart_X[13] = 51;
-                Chart_Y[0] = Easy_Temp; Chart_Y[1] = Easy_Temp; 
+                Chart_Y[0] = FoldBack; Chart_Y[1] = FoldBack; 
                 double CalcBase = 100; 
-                CalcBase = Math.Pow(1.0f/(100- Easy_Temp),2.0f/( Start_Temp - End_Temp));
+                CalcBase = Math.Pow(1.0f/(100- FoldBack),2.0f/( Start_Temp - End_Temp));
                 for (int i = 2; i < 12; i++)
                 {
                     Chart_Y[i] = 100 - Math.Pow(CalcBase, Chart_X[i] - Start_Temp /2 - End_Temp /2);

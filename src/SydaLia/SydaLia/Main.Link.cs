@@ -200,29 +200,29 @@ namespace SydaLia
             int zlength; // Zone length
             int i, j;
             int xpos, xzero;
-            int zpos, tempstr;
-            Graphics pl03 = Runtime_Total.CreateGraphics();
-            Pen pl04 = new Pen(Color.Blue);
+            int zpos, labelValue;
+            Graphics graphics = Runtime_Total.CreateGraphics();
+            Pen bluePen = new Pen(Color.Blue);
             int myoffset = (this.Width * 15) / 100;
             cR = new Rectangle(myoffset, 25, (this.Width * 8) / 10, (this.Height * 5) / 10);
-            pl03.DrawRectangle(pl04, cR);
+            graphics.DrawRectangle(bluePen, cR);
 
             if (TempDataOk == 0)
             {
-                pl04.Dispose(); pl03.Dispose();
+                bluePen.Dispose(); graphics.Dispose();
                 return;
             }
             zlength = cR.Height / 10;
             xpos = cR.Bottom;
             xzero = cR.Right;
-            tempstr = 0;
-            SolidBrush blb = new SolidBrush(Color.Blue);
+            labelValue = 0;
+            SolidBrush blueBrush = new SolidBrush(Color.Blue);
 
             for (i = 0; i < 11; i++)
             {
-                pl03.DrawLine(pl04, cR.Left, xpos, xzero, xpos);
-                tempstr = i * yunit;
-                pl03.DrawString(tempstr.ToString() + u, this.Font, blb, cR.Left - 70, xpos - 5);
+                graphics.DrawLine(bluePen, cR.Left, xpos, xzero, xpos);
+                labelValue = i * yunit;
+                graphics.DrawString(labelValue.ToString() + u, this.Font, blueBrush, cR.Left - 70, xpos - 5);
                 xpos -= zlength;
             }
 
@@ -232,21 +232,21 @@ namespace SydaLia
             for (i = 0; i < TempZoneTotal; i++)
             {
                 xzero = (int)((long)TempZone[i] * cR.Height / ydiv / 10);
-                Color Z100 = Color.FromArgb((i * 255 / TempZoneTotal), ((TempZoneTotal - i) * 255 / TempZoneTotal), 0);
-                SolidBrush blbbar = new SolidBrush(Z100);
-                Rectangle rr12 = new Rectangle(zpos, cR.Bottom - xzero, zlength, xzero);
-                pl03.FillRectangle(blbbar, rr12);
-                pl03.DrawRectangle(pl04, rr12);
-                blbbar.Dispose();
+                Color barColor = Color.FromArgb((i * 255 / TempZoneTotal), ((TempZoneTotal - i) * 255 / TempZoneTotal), 0);
+                SolidBrush barBrush = new SolidBrush(barColor);
+                Rectangle bar = new Rectangle(zpos, cR.Bottom - xzero, zlength, xzero);
+                graphics.FillRectangle(barBrush, bar);
+                graphics.DrawRectangle(bluePen, bar);
+                barBrush.Dispose();
                 if (i != 0)
                 {
-                    tempstr = TempData[i * 2];
-                    pl03.DrawLine(pl04, zpos, cR.Bottom, zpos, cR.Bottom + 5);
-                    pl03.DrawString(tempstr.ToString() + "\u2103", this.Font, blb, zpos - 10, cR.Bottom + 15);
+                    labelValue = TempData[i * 2];
+                    graphics.DrawLine(bluePen, zpos, cR.Bottom, zpos, cR.Bottom + 5);
+                    graphics.DrawString(labelValue.ToString() + "\u2103", this.Font, blueBrush, zpos - 10, cR.Bottom + 15);
                 }
                 zpos += zlength;
             }
-            blb.Dispose(); pl04.Dispose(); pl03.Dispose();
+            blueBrush.Dispose(); bluePen.Dispose(); graphics.Dispose();
         }
 
         private void ReadTimeCtrl()
@@ -383,7 +383,7 @@ namespace SydaLia
         {
             if (cmdptr < cmdtotal)
             {
-                ushort iii;
+                ushort crcCode;
                 if (cmd[cmdptr] == 3 || cmd[cmdptr] == 0x63 || cmd[cmdptr] == 0x23 || cmd[cmdptr] == 0x33) //Read Function
                 {
                     send[0] = 0x7E;
@@ -392,9 +392,9 @@ namespace SydaLia
                     send[3] = (byte)(addr[cmdptr] & 0xFF);
                     send[4] = 0x00;
                     send[5] = 0x00;
-                    iii = GetCrc16(send, 6);
-                    send[6] = (byte)(iii & 0xFF);
-                    send[7] = (byte)(iii >> 8);
+                    crcCode = GetCrc16(send, 6);
+                    send[6] = (byte)(crcCode & 0xFF);
+                    send[7] = (byte)(crcCode >> 8);
 
                     serialPort1.Write(send, 0, 8);
 
@@ -411,9 +411,9 @@ namespace SydaLia
                         send[3] = (byte)(addr[cmdptr] & 0xFF);
                         send[4] = (byte)(write[cmdptr] >> 8);
                         send[5] = (byte)(write[cmdptr] & 0xFF);
-                        iii = GetCrc16(send, 6);
-                        send[6] = (byte)(iii & 0xFF);
-                        send[7] = (byte)(iii >> 8);
+                        crcCode = GetCrc16(send, 6);
+                        send[6] = (byte)(crcCode & 0xFF);
+                        send[7] = (byte)(crcCode >> 8);
 
                         serialPort1.Write(send, 0, 8);
 
