@@ -22,8 +22,7 @@ namespace SydaLia
           String strTime = DateTime.Now.ToLocalTime().ToString() + ",";
           LogStr = strTime + LogStr;
 
-          string path = GlobalVar.AppLocalPath;
-          streamWriter = new StreamWriter(path + @"\Action_Record.log", true);
+          streamWriter = new StreamWriter(GlobalVar.AppLocalPath + @"\Action_Record.log", true);
           streamWriter.WriteLine(LogStr);
         }
         catch

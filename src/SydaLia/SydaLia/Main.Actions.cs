@@ -386,8 +386,7 @@ namespace SydaLia
 
                 if (f2.ShowDialog() == DialogResult.OK)
                 {
-                    string sessiondata = GlobalVar.AppLocalPath;
-                    IniFile IniSessionData = new IniFile(sessiondata + @"\SettingData.ini");
+                    IniFile IniSessionData = new IniFile(GlobalVar.AppLocalPath + @"\SettingData.ini");
                     string[] SectionArray = IniSessionData.GetSectionNames();
                     for (int i = 0; i < SectionArray.Length; i++)
                     {

@@ -282,8 +282,7 @@ namespace SydaLia
                     string Temp_SaveStr = "";
                     for (int i = 0; i < 32; i++) { Temp_SaveStr += Convert.ToString(GlobalVar.ypos[i]) + "-"; } LogFile.SaveData("(Continued) Read out Cust. Dim. Curve Data ," + Temp_SaveStr);
 
-                    string AppPath = GlobalVar.AppLocalPath;
-                    IniFile Curve_f1 = new IniFile(AppPath + "\\CurveData.ini");
+                    IniFile Curve_f1 = new IniFile(GlobalVar.AppLocalPath + "\\CurveData.ini");
                     if (Curve_f1.ExistINIFile() == true)
                     {
                         String[] Sections = Curve_f1.GetSectionNames();
@@ -315,7 +314,7 @@ namespace SydaLia
                         FormSaveName f3 = new FormSaveName();
                         if (f3.ShowDialog() == DialogResult.OK)
                         {
-                            IniFile Curve_f2 = new IniFile(AppPath + "\\CurveData.ini");
+                            IniFile Curve_f2 = new IniFile(GlobalVar.AppLocalPath + "\\CurveData.ini");
                             String[] Sections = Curve_f2.GetSectionNames();
                             for (int i = 0; i < Sections.Length; i++)
                             {
@@ -381,8 +380,7 @@ namespace SydaLia
                 Chart_X[12] = Start_Temp; 
                 Chart_X[13] = 51;
                 Chart_Y[0] = FoldBack; Chart_Y[1] = FoldBack; 
-                double CalcBase = 100; 
-                CalcBase = Math.Pow(1.0f/(100- FoldBack),2.0f/( Start_Temp - End_Temp));
+                double CalcBase = Math.Pow(1.0f/(100- FoldBack),2.0f/( Start_Temp - End_Temp));
                 for (int i = 2; i < 12; i++)
                 {
                     Chart_Y[i] = 100 - Math.Pow(CalcBase, Chart_X[i] - Start_Temp /2 - End_Temp /2);

@@ -198,7 +198,7 @@ namespace SydaLia
         void ShowZhiFang()
         {
             int zlength; // Zone length
-            int i, j;
+            int i;
             int xpos, xzero;
             int zpos, labelValue;
             Graphics graphics = Runtime_Total.CreateGraphics();
@@ -328,9 +328,7 @@ namespace SydaLia
                             FORM_RTINFO.chartRT.Series["Series1"].Points.DataBindXY(str, new System.Collections.IEnumerable[] { val });
 
 
-                            float rtvar = 0;
-
-                            rtvar = (float)((long)WorkTime * yunit) / ydiv;
+                            float rtvar = (float)((long)WorkTime * yunit) / ydiv;
                             Runtime_Rt.Text = rtvar.ToString("f1");
                             rtvar = (float)((long)OutputTime * yunit) / ydiv;
                             Runtime_Ot.Text = rtvar.ToString("f1");

@@ -320,8 +320,7 @@ namespace SydaLia
             {
                 try
                 {
-                    string LogAppLocalPath = GlobalVar.AppLocalPath;
-                    using (FileStream TxtLog = new FileStream(LogAppLocalPath + "\\" + "Action_Record.log", FileMode.Open))
+                    using (FileStream TxtLog = new FileStream(GlobalVar.AppLocalPath + "\\" + "Action_Record.log", FileMode.Open))
                     using (StreamReader CSVTxtToRead = new StreamReader(TxtLog))
                     using (StreamWriter CSVToWrite = File.CreateText(savefile.FileName))
                     {
@@ -339,7 +338,7 @@ namespace SydaLia
                         CSVToWrite.Close();
                     }
 
-                    string FileNameToCheck = savefile.FileName.ToString();
+                    string FileNameToCheck = savefile.FileName;
                     string ExportFileNameToPrint = FileNameToCheck.Substring(FileNameToCheck.LastIndexOf("\\") + 1);
                     MessageBox.Show("Export log file to " + ExportFileNameToPrint +" success!", "Export Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -600,8 +599,7 @@ namespace SydaLia
             float topMargin = 0;
             string line = null;
 
-            float PrintFontSize = 12;
-            PrintFontSize = (float)numericUpDownFF.Value;
+            float PrintFontSize = (float)numericUpDownFF.Value;
             Font printFont = new Font("Times New Roman", PrintFontSize);
             SolidBrush myBrush = new SolidBrush(Color.Black);
 
@@ -630,8 +628,7 @@ namespace SydaLia
             printDialog.ShowDialog();
             textBoxPrinter.Text = printDialog.PrinterSettings.PrinterName;
 
-            string LogAppLocalPath = GlobalVar.AppLocalPath;
-            IniFile CkIniFile = new IniFile(LogAppLocalPath + "\\printer.ini");
+            IniFile CkIniFile = new IniFile(GlobalVar.AppLocalPath + "\\printer.ini");
             CkIniFile.IniWriteValue("Print", "PrinterName", printDialog.PrinterSettings.PrinterName);
 
             buttonS1.Text = "";
@@ -686,8 +683,7 @@ namespace SydaLia
                     printDocument.Print();
                     Print_Test_Flag = true;
 
-                    string LogAppLocalPath = GlobalVar.AppLocalPath;
-                    IniFile CkIniFile = new IniFile(LogAppLocalPath + "\\printer.ini");
+                    IniFile CkIniFile = new IniFile(GlobalVar.AppLocalPath + "\\printer.ini");
                     CkIniFile.IniWriteValue("PrintFlag", "PrinterTestResult", "PASS");
                 }
                 catch (Exception printInativeException)
@@ -720,8 +716,7 @@ namespace SydaLia
 
         private void enablePrintToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string LogAppLocalPath = GlobalVar.AppLocalPath;
-            IniFile CkIniFile = new IniFile(LogAppLocalPath + "\\printer.ini");
+            IniFile CkIniFile = new IniFile(GlobalVar.AppLocalPath + "\\printer.ini");
 
             if (enablePrintToolStripMenuItem.Checked == true)
             {
